@@ -45,7 +45,7 @@ public class AlienshipshipAC : MonoBehaviour
 		PlayerPrefs.SetInt ("alien12", PlayerPrefs.GetInt ("alien12") - 1);
 		double num = double.Parse (PlayerPrefs.GetString ("gameDaimond")) + 30;
 		PlayerPrefs.SetString ("gameDaimond", num.ToString ());
-		gm.gameDiamondLabel.text = PlayerPrefs.GetString ("gameDaimond");
+		gm.gameDiamondLabel.text = gm.Calculations (PlayerPrefs.GetString ("gameDaimond"));
 		// The two-second delay lets the shrink tween play before the whole alien is removed.
 		Destroy (me.transform.parent.gameObject, 2);
 

@@ -24,11 +24,11 @@ public partial class GameManager : MonoBehaviour {
 		if (PlayerPrefs.GetInt("boxcount") < 16 && value >= 0 && value <= 5)
 		{
 
-		// The comparison is strict, so a balance exactly equal to the price opens the store popup
-		// instead of buying. With a balance of 5 and a price of 5, nothing is bought. Both values
+		// The comparison is "at least", so a balance exactly equal to the price buys. With a
+		// balance of 5 and a price of 5, the creature is bought. Both values
 		// are stored as strings and parsed with the current culture, so a saved value that fails
 		// to parse throws here.
-		if (double.Parse (PlayerPrefs.GetString ("gameDaimond")) > double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value)))
+		if (double.Parse (PlayerPrefs.GetString ("gameDaimond")) >= double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value)))
 		{
 			// The balance is written back before anything else changes. A throw later in this
 			// block leaves the diamonds already spent.
@@ -101,7 +101,7 @@ public partial class GameManager : MonoBehaviour {
 		//--------------------------2nd page---------------
 		else if (PlayerPrefs.GetInt("boxcount1") < 16 && value >= 6 && value <= 11)
 		{
-			if (double.Parse (PlayerPrefs.GetString ("gameDaimond")) > double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value)))
+			if (double.Parse (PlayerPrefs.GetString ("gameDaimond")) >= double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value)))
 			{
 				double gameDaimondValue = double.Parse (PlayerPrefs.GetString ("gameDaimond")) - double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value));
 				PlayerPrefs.SetString ("gameDaimond", gameDaimondValue.ToString ());
@@ -151,7 +151,7 @@ public partial class GameManager : MonoBehaviour {
 		//-----------------------------------------3rd page------------
 		else if (PlayerPrefs.GetInt("boxcount2") < 16 && value >= 12 && value <= 17)
 		{
-			if (double.Parse (PlayerPrefs.GetString ("gameDaimond")) > double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value)))
+			if (double.Parse (PlayerPrefs.GetString ("gameDaimond")) >= double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value)))
 			{
 				double gameDaimondValue = double.Parse (PlayerPrefs.GetString ("gameDaimond")) - double.Parse(PlayerPrefs.GetString("speciesDaimondPrice" + value));
 				PlayerPrefs.SetString ("gameDaimond", gameDaimondValue.ToString ());

@@ -693,6 +693,123 @@ public partial class GameManager : MonoBehaviour
 		}
     }
 
+    // Names of the earth creatures and aliens by kind, as statsClick shows them.
+    static readonly string[] sharkNames = {
+        "Mr Smiley Alpha", "Two Love", "Three Worries", "4 Love", "Penta Smile", "Mr Tumor",
+        "Mrs Pukey Pie", "Mr Grin", "Mr Embarrsement", "Prankenstein", "Smirkenstein", "Handor Teeth Moji",
+        "Crysis", "Angry Moji", "Joy", "Sleepy Head", "Mr P", "Mr Bawling"
+    };
+    static readonly string[] alienNames = {
+        "Smiley Alien", "Alieove", "Aloworries", "Hacy", "Tolheh", "Zrard",
+        "Pukie Monster", "Halienrs", "Fitsbue", "Tongmoji", "Aliosmirk", "Confulian"
+    };
+    // Area counters of kinds 1-6, 7-12 and 13-18.
+    static readonly string[] boxCounters = { "boxcount", "boxcount1", "boxcount2" };
 
+    /// <summary>
+    /// Reads a merge the triggers finished this frame: two creatures of kind k become one of kind
+    /// k + 1 at vectorBoxPosition (two of kind 18 raise the level instead). Runs before the drag
+    /// handlers clear the merge state on the release.
+    /// </summary>
+    void Update()
+    {
+        for (int k = 1; k <= 18; k++)
+        {
+            if (GameValue[k - 1] < 2)
+            {
+                continue;
+            }
+            PlayerPrefs.SetInt("shark" + k, PlayerPrefs.GetInt("shark" + k) - 2);
+            string area = boxCounters[(k - 1) / 6];
+            PlayerPrefs.SetInt(area, PlayerPrefs.GetInt(area) - 2);
+            PlayerPrefs.SetInt("totalmerge", PlayerPrefs.GetInt("totalmerge") + 1);
+            PlayerPrefs.SetInt("sharkmerge", PlayerPrefs.GetInt("sharkmerge") + 1);
+            if (PlayerPrefs.GetInt("sharkmerge") == 1)
+            {
+                mergePopup.SetActive(true);
+            }
 
+            if (k == 18)
+            {
+                PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars") + 1);
+                PlayerPrefs.SetInt("shark19Popup", 1);
+                holynarwhalPopup.SetActive(true);
+                StartCoroutine(Stareffect(1f));
+                break;
+            }
+
+            // commonInstantiate clears GameValue, so this is the only merge read this frame.
+            commonInstantiate(k);
+            PlayerPrefs.SetInt("shark" + (k + 1), PlayerPrefs.GetInt("shark" + (k + 1)) + 1);
+            string nextArea = boxCounters[k / 6];
+            PlayerPrefs.SetInt(nextArea, PlayerPrefs.GetInt(nextArea) + 1);
+
+            if (PlayerPrefs.GetInt("shark" + (k + 1) + "Popup") == 0)
+            {
+                if (k + 1 == 7)
+                {
+                    StartCoroutine(waitfor7Enlarge(1f));
+                }
+                else if (k + 1 == 13)
+                {
+                    StartCoroutine(waitfor13Enlarge(1f));
+                }
+                else
+                {
+                    NewNarwhalPopup.SetActive(true);
+                    newNarwhalnameLabel.text = sharkNames[k];
+                    blastEffect();
+                    for (int z = 0; z < newPopupNaewhal.Length; z++)
+                    {
+                        newPopupNaewhal[z].SetActive(false);
+                    }
+                    newPopupNaewhal[k].SetActive(true);
+                }
+                PlayerPrefs.SetInt("shark" + (k + 1) + "Popup", 1);
+            }
+        }
+
+        for (int k = 1; k <= 11; k++)
+        {
+            if (GameValueAlien[k - 1] < 2)
+            {
+                continue;
+            }
+            commonAlienInstantiate(k);
+            PlayerPrefs.SetInt("alien" + k, PlayerPrefs.GetInt("alien" + k) - 2);
+            PlayerPrefs.SetInt("alien" + (k + 1), PlayerPrefs.GetInt("alien" + (k + 1)) + 1);
+            PlayerPrefs.SetInt("totalmerge", PlayerPrefs.GetInt("totalmerge") + 1);
+
+            double rate = double.Parse(PlayerPrefs.GetString("gameRubiesPerSecondValue")) + double.Parse(PlayerPrefs.GetString("alienBenifit" + k));
+            PlayerPrefs.SetString("gameRubiesPerSecondValue", rate.ToString());
+            gameRubiesPerSecondLabel.text = Calculations(PlayerPrefs.GetString("gameRubiesPerSecondValue")) + " Emeralds/Min";
+
+            if (PlayerPrefs.GetInt("alien" + (k + 1) + "Popup") == 0)
+            {
+                if (k + 1 == 7)
+                {
+                    StartCoroutine(waitfor7AlienEnlarge(1f));
+                }
+                else
+                {
+                    NewNarwhalPopup.SetActive(true);
+                    newNarwhalnameLabel.text = alienNames[k];
+                    blastEffect();
+                    for (int z = 0; z < newPopupNaewhal.Length; z++)
+                    {
+                        newPopupNaewhal[z].SetActive(false);
+                    }
+                    newPopupNaewhal[18 + k].SetActive(true);
+                }
+                PlayerPrefs.SetInt("alien" + (k + 1) + "Popup", 1);
+            }
+        }
+
+        // The alien-area ship leaves once after a gift.
+        if (alienshipEffectAlien)
+        {
+            StartCoroutine(alienshipEffectAliens(1f));
+            alienshipEffectAlien = false;
+        }
+    }
 }

@@ -142,6 +142,39 @@ public partial class GameManager : MonoBehaviour {
     }
 
 
+    /// <summary>
+    /// Called at every area switch and at launch: refreshes what the active screens and the unlocks
+    /// show.
+    /// </summary>
+    void CommonSlider() {
+        tutorialReleated();
+    }
+
+    /// <summary>
+    /// Called once at launch, before CommonSlider: lays out the panel's item list.
+    /// </summary>
+    void OutfitItemCheckList() {
+        upgradeCommon();
+    }
+
+    /// <summary>
+    /// Opens the panel on its shop tab, as SpeciesClick opens the species tab.
+    /// </summary>
+    public void ShopClick() {
+        speciesUpgradeOutfitShop.SetActive(true);
+        scrollSpecies.SetActive(false);
+        scrollUpgrade.SetActive(false);
+        scrollShop.SetActive(true);
+        scrollOutfit.SetActive(false);
+        tabsActiveDeactive[0].SetActive(true);
+        tabsActiveDeactive[1].SetActive(true);
+        tabsActiveDeactive[2].SetActive(false);
+        tabsActiveDeactive[3].SetActive(true);
+        scrollOutfitPreview.SetActive(false);
+        speciesUpgradeOutfitShopTitans.SetActive(false);
+        speciesUpgradeOutfitShopAlien.SetActive(false);
+    }
+
     void tutorialReleated() {
         if (PlayerPrefs.GetInt("tutorial15") == 1) {
             titanNotifyIcon.SetActive(false);

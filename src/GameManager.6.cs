@@ -532,7 +532,7 @@ public partial class GameManager : MonoBehaviour
             if (didSucceed)
             {
                 double temprubies = double.Parse(PlayerPrefs.GetString("gameRubies"));
-                temprubies = temprubies + 1200000;
+                temprubies = temprubies + 1000000;
                 PlayerPrefs.SetString("gameRubies", temprubies.ToString());
                 gameRubiesLabel.text = Calculations(PlayerPrefs.GetString("gameRubies"));
                 loadingPopUp.SetActive(false);

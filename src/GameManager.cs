@@ -10,8 +10,88 @@ using AudienceNetwork;
 using Prime31;
 
 public partial class GameManager : MonoBehaviour {
+	public GameObject alienNarwhalPopup, achivements, fusionBarPopUp, holynarwhalPopup, mergePopup, NarwhalFullPopUp;
+	public GameObject NewTitanPopup, settings, speciesPedia, speciesUpgradeOutfitShop, speciesUpgradeOutfitShopAlien;
+	public GameObject speciesUpgradeOutfitShopTitans, stats, submarinePopUp, TitanPopup, alienPopupyesNo, alienShipBubble;
+	public GameObject alienBottomButtons, alienbar, earth, earthBottomButtons, earthbar, earthCoins, mars, marsCoins, sunsCoins;
+	public GameObject titanBottomButtons, titanbar, warp, alienUpgradeTab, AlienupgradeNotifyIcon, Diamond, diamondAnimation;
+	public GameObject eggAnimation, loadingPopUp, scrollShopAlien, scrollUpgradeAlien, gamehandspecieswaitclick;
+	public GameObject scrollOutfit, scrollOutfitPreview, scrollShop, scrollSpecies, scrollUpgrade, speciesNotifyIcon;
+	public GameObject blast, blastParent, cam, inlinewebView, soundoff, soundon, watchadObject, mainaud, menu, musicoff, musicon;
+	public GameObject box, boxFill, gamehandboxClick, gamehandtutorialtopurchaseshark, gamehandtutorialtopurchasesharkclose;
+	public GameObject gamehandtutorialtoupgrade, pillfill, storePopUp;
+	public GameObject[] AchivementTick, achivementLocks, AlientabsActiveDeactive, AreaFullpopupSprites, MusicClips;
+	public GameObject[] magentsUiSprites, tabsActiveDeactive, upgradeCoins, upgradeDaimond, magents, pills, sharks, aliens;
+	public UILabel gameDiamondLabel, gameEggCostLabel, gameRubiesLabel, gameRubiesPerSecondLabel, gamesSunslabel, holynarLevellabel;
+	public UILabel[] speciesCoinLabel, speciesDiamondLabel, speciesPurchasedLabel, statNames, statValues;
+	public UILabel[] upgradeCoinLabel, upgradeDiamondLabel, upgradeDesplabel;
+	public Camera myCamera;
+	public AudioSource audio;
+	public AudioClip[] IngameAudios;
+	public Vector3 vectorBoxPosition;
+	public int[] GameValue, GameValueAlien;
+	public string[] GameString, GameStringAlien;
+	public bool alienAcquirSharkAlien, alienshipEffectAlien;
+	public Shark1[] myScriptObjectsShark1;
+	public Shark2[] myScriptObjectsShark2;
+	public Shark3[] myScriptObjectsShark3;
+	public Shark4[] myScriptObjectsShark4;
+	public Shark5[] myScriptObjectsShark5;
+	public Shark6[] myScriptObjectsShark6;
+	public Shark7[] myScriptObjectsShark7;
+	public Shark8[] myScriptObjectsShark8;
+	public Shark9[] myScriptObjectsShark9;
+	public Shark10[] myScriptObjectsShark10;
+	public Shark11[] myScriptObjectsShark11;
+	public Shark12[] myScriptObjectsShark12;
+	public Shark13[] myScriptObjectsShark13;
+	public Shark14[] myScriptObjectsShark14;
+	public Shark15[] myScriptObjectsShark15;
+	public Shark16[] myScriptObjectsShark16;
+	public Shark17[] myScriptObjectsShark17;
+	public Shark18[] myScriptObjectsShark18;
+	public Alien1[] myScriptObjectsAlien1;
+	public Alien2[] myScriptObjectsAlien2;
+	public Alien3[] myScriptObjectsAlien3;
+	public Alien4[] myScriptObjectsAlien4;
+	public Alien5[] myScriptObjectsAlien5;
+	public Alien6[] myScriptObjectsAlien6;
+	public Alien7[] myScriptObjectsAlien7;
+	public Alien8[] myScriptObjectsAlien8;
+	public Alien9[] myScriptObjectsAlien9;
+	public Alien10[] myScriptObjectsAlien10;
+	public Alien11[] myScriptObjectsAlien11;
+	public Alien12[] myScriptObjectsAlien12;
+	InterstitialAd interstitialAd;
+	SpecialFoodTimer sft;
+	CountDownTimer cdt;
+	int timer, timerAlien, ingamewaitTime, watchadcount, adBufferTimer, mycount, mycountAlien;
+	int spawnPillValue, spawnBoxvalue, boxposition;
+	public int notifyNum;
+	int MagnetTimerBG1, MagnetTimerBG2, MagnetTimerBG3, magnetCountBg1, magnetCountBg2, magnetCountBg3;
+	int onedays, threedays, sevendays, twelvedays;
+	bool sunobjectbool, waitForBurst, alienAcquirShark;
+	
 	
 	#region unity funtions
+	/// <summary>
+	/// Places the saved creatures of every kind ("shark1" … "shark18", "alien1" … "alien12")
+	/// before Start. "boxCountInst" starts again from 0, so Start adds just the boxes.
+	/// </summary>
+	void Awake () {
+		PlayerPrefs.SetInt ("boxCountInst", 0);
+		for (int k = 1; k <= 18; k++) {
+			for (int i = 0; i < PlayerPrefs.GetInt ("shark" + k); i++) {
+				commonInstantiateAwake (k - 1);
+			}
+		}
+		for (int j = 1; j <= 12; j++) {
+			for (int i = 0; i < PlayerPrefs.GetInt ("alien" + j); i++) {
+				commonInstantiateAwakeAlien (j - 1);
+			}
+		}
+	}
+
 	void Start () {
 		// InvokeRepeating finds methods by their name string. Renaming any target method stops its
 		// timer without any compile error. Each timer starts after 1 s and repeats every 1 s.
@@ -418,6 +498,28 @@ public partial class GameManager : MonoBehaviour {
 		CommonSlider();
 	}
 	#endregion
+
+	/// <summary>
+	/// Every 5 s: refreshes both creature caches.
+	/// </summary>
+	void SharkAlienScriptsrepeat () {
+		sharkScripts ();
+		alienScripts ();
+	}
+
+	/// <summary>
+	/// Every second: while the earth alien ship is shown and has not arrived, counts up to 60,
+	/// then flies it in. alienshipeffect resets both for the next visit.
+	/// </summary>
+	void Ship () {
+		if (alienShip.activeSelf && !alienShipOnlyOnce) {
+			alienshipCounter++;
+			if (alienshipCounter >= 60) {
+				alienShipOnlyOnce = true;
+				alienShip.AddComponent<alienshipArrival> ();
+			}
+		}
+	}
 
 	#region achivement
 	private void waittimeingame(){
