@@ -756,14 +756,7 @@ public partial class GameManager : MonoBehaviour
                 }
                 else
                 {
-                    NewNarwhalPopup.SetActive(true);
-                    newNarwhalnameLabel.text = sharkNames[k];
-                    blastEffect();
-                    for (int z = 0; z < newPopupNaewhal.Length; z++)
-                    {
-                        newPopupNaewhal[z].SetActive(false);
-                    }
-                    newPopupNaewhal[k].SetActive(true);
+                    newCreaturePopup(sharkNames[k], k);
                 }
                 PlayerPrefs.SetInt("shark" + (k + 1) + "Popup", 1);
             }
@@ -792,14 +785,7 @@ public partial class GameManager : MonoBehaviour
                 }
                 else
                 {
-                    NewNarwhalPopup.SetActive(true);
-                    newNarwhalnameLabel.text = alienNames[k];
-                    blastEffect();
-                    for (int z = 0; z < newPopupNaewhal.Length; z++)
-                    {
-                        newPopupNaewhal[z].SetActive(false);
-                    }
-                    newPopupNaewhal[18 + k].SetActive(true);
+                    newCreaturePopup(alienNames[k], 18 + k);
                 }
                 PlayerPrefs.SetInt("alien" + (k + 1) + "Popup", 1);
             }
@@ -811,5 +797,21 @@ public partial class GameManager : MonoBehaviour
             StartCoroutine(alienshipEffectAliens(1f));
             alienshipEffectAlien = false;
         }
+    }
+
+    /// <summary>
+    /// The new-creature popup of a first appearance: the name, the blast and only that creature's
+    /// picture.
+    /// </summary>
+    void newCreaturePopup(string creatureName, int picture)
+    {
+        NewNarwhalPopup.SetActive(true);
+        newNarwhalnameLabel.text = creatureName;
+        blastEffect();
+        for (int z = 0; z < newPopupNaewhal.Length; z++)
+        {
+            newPopupNaewhal[z].SetActive(false);
+        }
+        newPopupNaewhal[picture].SetActive(true);
     }
 }
