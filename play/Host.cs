@@ -103,8 +103,11 @@ public class Host {
 			for (int i = 0; i < screen.transform.childCount; i++) {
 				Transform thing = screen.transform.GetChild (i);
 				// A creature stands where its body is; a box or a pill where its root is.
-				Vector3 position = thing.childCount > 0 && thing.GetChild (0).GetComponent<Collider> () != null ? thing.GetChild (0).localPosition : thing.localPosition;
-				text.AppendLine (thing.name + " on " + screen.name + " at " + position);
+				bool creature = thing.childCount > 0 && thing.GetChild (0).GetComponent<Collider> () != null;
+				if (creature || thing.name == "box" || thing.name == "pill") {
+					Vector3 position = creature ? thing.GetChild (0).localPosition : thing.localPosition;
+					text.AppendLine (thing.name + " on " + screen.name + " at " + position);
+				}
 			}
 		}
 		return text.ToString ();
