@@ -4,11 +4,9 @@ using UnityEngine;
 public class UI2DSpriteAnimation : MonoBehaviour
 {
     public int playCount;
-    public bool isPlaying;
 
     public void Play()
     {
         playCount++;
-        isPlaying = true;
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
     /// <summary>Plays nothing: PlayOneShot records the clip in played.</summary>
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public List<AudioClip> played = new List<AudioClip>();
 
         public void PlayOneShot(AudioClip clip) { played.Add(clip); }

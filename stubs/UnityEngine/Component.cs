@@ -44,7 +44,6 @@ namespace UnityEngine
         /// <summary>Stops only the coroutines started with StartCoroutine(methodName).</summary>
         public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
 
-        public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
     }
 
     /// <summary>A running (or finished) coroutine.</summary>

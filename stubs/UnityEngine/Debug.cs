@@ -29,28 +29,26 @@ namespace UnityEngine
     {
         public static float deltaTime => Engine.FrameMs / 1000f;
         public static float time => Engine.timeMs / 1000f;
-        public static int frameCount => Engine.frameCount;
     }
 
     /// <summary>Mouse button 0 only. The host drives it with SetMousePosition, PressMouse and ReleaseMouse.</summary>
     public static class Input
     {
-        static bool held, down, up;
+        static bool down, up;
 
         public static Vector3 mousePosition { get; private set; }
 
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
-        public static bool GetMouseButton(int button) => button == 0 && held;
 
         // Host members
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
         /// <summary>Button 0 goes down: GetMouseButtonDown is true during the next frame.</summary>
-        public static void PressMouse() { held = true; down = true; }
+        public static void PressMouse() { down = true; }
         /// <summary>Button 0 goes up: GetMouseButtonUp is true during the next frame.</summary>
-        public static void ReleaseMouse() { held = false; up = true; }
+        public static void ReleaseMouse() { up = true; }
 
         internal static void EndFrame() { down = false; up = false; }
-        internal static void Clear() { held = down = up = false; mousePosition = Vector3.zero; }
+        internal static void Clear() { down = up = false; mousePosition = Vector3.zero; }
     }
 }

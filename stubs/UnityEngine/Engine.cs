@@ -20,7 +20,6 @@ namespace UnityEngine
         public static bool quitRequested;
         /// <summary>Exceptions thrown by scripts (Awake, Start, Update, invokes, coroutines, triggers, OnDestroy) since Reset.</summary>
         public static int exceptionCount;
-        public static Exception lastException;
 
         static long lastId;
         internal static long NextId() => ++lastId;
@@ -71,7 +70,7 @@ namespace UnityEngine
             Random.InitState(Random.DefaultSeed);
             quitRequested = false;
             Application.openedURLs.Clear();
-            exceptionCount = 0; lastException = null;
+            exceptionCount = 0;
         }
 
         /// <summary>One frame: time += 0.1 s, Start, triggers, Update, invokes, coroutines, destruction, input flags cleared.</summary>
@@ -163,7 +162,6 @@ namespace UnityEngine
         static void Report(Exception e, Object target, string method)
         {
             exceptionCount++;
-            lastException = e;
             Debug.LogError(e.GetType().Name + ": " + e.Message + " (in " + target.GetType().Name + "." + method + ")");
         }
 

@@ -7,12 +7,12 @@ using System.Text;
 namespace UnityEngine
 {
     /// <summary>
-    /// One typed value per key. File format, one key a line: key TAB int|float|string TAB value,
+    /// One typed value per key. File format, one key a line: key TAB int|string TAB value,
     /// with newline, tab and backslash in keys and string values written as \n \t \\.
     /// </summary>
     public static class PlayerPrefs
     {
-        class Entry { public string type; public int i; public float f; public string s; }
+        class Entry { public string type; public int i; public string s; }
 
         static readonly Dictionary<string, Entry> values = new Dictionary<string, Entry>();
         static string lastPath;
@@ -22,18 +22,12 @@ namespace UnityEngine
             values.TryGetValue(key, out Entry e) && e.type == "int" ? e.i : defaultValue;
         public static void SetInt(string key, int value) { values[key] = new Entry { type = "int", i = value }; }
 
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) =>
-            values.TryGetValue(key, out Entry e) && e.type == "float" ? e.f : defaultValue;
-        public static void SetFloat(string key, float value) { values[key] = new Entry { type = "float", f = value }; }
-
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) =>
             values.TryGetValue(key, out Entry e) && e.type == "string" ? e.s : defaultValue;
         public static void SetString(string key, string value) { values[key] = new Entry { type = "string", s = value ?? "" }; }
 
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
 
         /// <summary>Writes to the path last given to Load, if any.</summary>
@@ -60,9 +54,6 @@ namespace UnityEngine
                     case "int":
                         if (int.TryParse(parts[2].Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) SetInt(key, i);
                         break;
-                    case "float":
-                        if (float.TryParse(parts[2].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) SetFloat(key, f);
-                        break;
                     case "string":
                         SetString(key, Unescape(parts[2]));
                         break;
@@ -76,9 +67,7 @@ namespace UnityEngine
             foreach (var pair in values)
             {
                 Entry e = pair.Value;
-                string value = e.type == "int" ? e.i.ToString(CultureInfo.InvariantCulture)
-                    : e.type == "float" ? e.f.ToString("R", CultureInfo.InvariantCulture)
-                    : Escape(e.s);
+                string value = e.type == "int" ? e.i.ToString(CultureInfo.InvariantCulture) : Escape(e.s);
                 sb.Append(Escape(pair.Key)).Append('\t').Append(e.type).Append('\t').Append(value).Append('\n');
             }
             File.WriteAllText(path, sb.ToString());
