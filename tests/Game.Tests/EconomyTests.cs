@@ -9,45 +9,11 @@ using Xunit;
 /// </summary>
 public class EconomyTests : GameTest {
 
-	/// <summary>A first launch seeds the tables; then the saved game's keys; then the launch under test.</summary>
-	void LaunchSaved (Action save) {
-		Launch ();
-		save ();
-		Launch ();
-	}
-
 	/// <summary>A player past the tutorial's box (none in the area), with the flags that code outside src/ sets.</summary>
 	void NewPlayer (Action flags) {
 		PlayerPrefs.SetInt ("tutorial", 1);
 		flags ();
 		Launch ();
-	}
-
-	static double Num (string key) {
-		return double.Parse (Pref (key));
-	}
-
-	static Transform Child (Transform parent, string name) {
-		for (int i = 0; i < parent.childCount; i++) {
-			if (parent.GetChild (i).name == name) {
-				return parent.GetChild (i);
-			}
-		}
-		return null;
-	}
-
-	static int Count (GameObject screen, Func<Transform, bool> match) {
-		int n = 0;
-		for (int i = 0; i < screen.transform.childCount; i++) {
-			if (match (screen.transform.GetChild (i))) {
-				n++;
-			}
-		}
-		return n;
-	}
-
-	static int Boxes (GameObject screen) {
-		return Count (screen, t => t.GetComponent<Box> () != null);
 	}
 
 	static void InArea (Transform body) {

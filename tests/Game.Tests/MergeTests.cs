@@ -15,28 +15,17 @@ public class MergeTests : GameTest {
 		}
 	}
 
-	void Drag (GameObject body, Vector3 to) {
-		Vector3 start = body.transform.position;
-		host.Press (start.x, start.y);
-		host.Move (to.x, to.y);
-		host.Release ();
-	}
-
 	/// <summary>Sets the two creatures with this tag apart, then drags the first onto the second.</summary>
 	void MergePair (string tag) {
 		GameObject[] pair = GameObject.FindGameObjectsWithTag (tag);
 		Assert.Equal (2, pair.Length);
 		pair [0].transform.localPosition = from;
 		pair [1].transform.localPosition = partner;
-		Drag (pair [0], pair [1].transform.position);
+		Drag (pair [0].transform.position, pair [1].transform.position);
 	}
 
 	static double Distance (Vector3 v) {
 		return System.Math.Sqrt (v.x * v.x + v.y * v.y);
-	}
-
-	static double Number (string key) {
-		return double.Parse (Pref (key));
 	}
 
 	[Fact]
@@ -44,7 +33,7 @@ public class MergeTests : GameTest {
 		Launch ();
 		PlayerPrefs.SetString ("gameCoins", "100000");
 		Buy (1, 2);
-		double rate = Number ("gamePerSecondValue");
+		double rate = Num ("gamePerSecondValue");
 		int boxes = PlayerPrefs.GetInt ("boxcount");
 
 		MergePair ("1");
@@ -54,7 +43,7 @@ public class MergeTests : GameTest {
 		Assert.Equal ("2", two.name);
 		Assert.Same (gm.bg1Screen.transform, two.transform.parent.parent);
 		Assert.Equal (partner, two.transform.localPosition);
-		Assert.Equal (rate + Number ("speciesBenifit1"), Number ("gamePerSecondValue"), 6);
+		Assert.Equal (rate + Num ("speciesBenifit1"), Num ("gamePerSecondValue"), 6);
 		Assert.Equal (0, PlayerPrefs.GetInt ("shark1"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("shark2"));
 		// The start's tutorial box is counted too: two bought plus the box, then 2 out and 1 in.
@@ -82,7 +71,7 @@ public class MergeTests : GameTest {
 		ones [1].transform.localPosition = new Vector3 (-150, -200, 0);
 		two.transform.localPosition = partner;
 
-		Drag (ones [0], two.transform.position);
+		Drag (ones [0].transform.position, two.transform.position);
 		host.Wait (1);
 
 		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("1").Length);
@@ -165,7 +154,7 @@ public class MergeTests : GameTest {
 		host.Click ("NewNarwhalPopupClose");
 		host.Click ("eggBtnClick");
 		host.Wait (1);
-		double rate = Number ("gameRubiesPerSecondValue");
+		double rate = Num ("gameRubiesPerSecondValue");
 
 		MergePair ("19");
 
@@ -174,7 +163,7 @@ public class MergeTests : GameTest {
 		Assert.Equal ("1.2", two.name);
 		Assert.Same (gm.bgAlien1Screen.transform, two.transform.parent.parent);
 		Assert.Equal (partner, two.transform.localPosition);
-		Assert.Equal (rate + Number ("alienBenifit1"), Number ("gameRubiesPerSecondValue"), 6);
+		Assert.Equal (rate + Num ("alienBenifit1"), Num ("gameRubiesPerSecondValue"), 6);
 		Assert.EndsWith (" Emeralds/Min", gm.gameRubiesPerSecondLabel.text);
 		Assert.Equal (0, PlayerPrefs.GetInt ("alien1"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("alien2"));
@@ -192,13 +181,7 @@ public class MergeTests : GameTest {
 		Launch ();
 		host.Click ("BgAlien2ScreenClick");
 		GameObject alien = Assert.Single (GameObject.FindGameObjectsWithTag ("alineFinal"));
-		Transform zone = null;
-		for (int i = 0; i < gm.bgAlien2Screen.transform.childCount; i++) {
-			if (gm.bgAlien2Screen.transform.GetChild (i).name == "AlienshipshipAC") {
-				zone = gm.bgAlien2Screen.transform.GetChild (i);
-			}
-		}
-		Drag (alien, zone.position);
+		Drag (alien.transform.position, Child (gm.bgAlien2Screen.transform, "AlienshipshipAC").position);
 		Assert.True (gm.alienPopupyesNo.activeSelf);
 		return alien;
 	}
@@ -212,7 +195,7 @@ public class MergeTests : GameTest {
 		Assert.False (gm.alienPopupyesNo.activeSelf);
 		Assert.Equal ("30", Pref ("gameDaimond"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("alien12"));
-		Assert.Equal (5000 - Number ("alienBenifit11"), Number ("gameRubiesPerSecondValue"), 6);
+		Assert.Equal (5000 - Num ("alienBenifit11"), Num ("gameRubiesPerSecondValue"), 6);
 		Assert.Null (alien.GetComponent<Alien12Movement> ());
 		Assert.False (gm.alienshipEffectAlien);
 		host.Wait (2.5f);

@@ -41,10 +41,6 @@ public class PanelTests : GameTest {
 		return names;
 	}
 
-	static double Num (string key) {
-		return double.Parse (Pref (key), CultureInfo.InvariantCulture);
-	}
-
 	// ---- J14 alien egg ----
 
 	[Fact]

@@ -11,51 +11,9 @@ using Xunit;
 /// </summary>
 public class PartsTests : GameTest {
 
-	/// <summary>A first launch writes the tables a saved game holds; then the test's keys, then the launch.</summary>
-	void LaunchSaved (Action save) {
-		Launch ();
-		save ();
-		Launch ();
-	}
-
-	static int Count (GameObject screen, string name) {
-		int n = 0;
-		for (int i = 0; i < screen.transform.childCount; i++) {
-			if (screen.transform.GetChild (i).name == name) {
-				n++;
-			}
-		}
-		return n;
-	}
-
-	static int Boxes (GameObject screen) {
-		int n = 0;
-		for (int i = 0; i < screen.transform.childCount; i++) {
-			if (screen.transform.GetChild (i).GetComponent<Box> () != null) {
-				n++;
-			}
-		}
-		return n;
-	}
-
-	static Transform Child (GameObject screen, string name) {
-		for (int i = 0; i < screen.transform.childCount; i++) {
-			if (screen.transform.GetChild (i).name == name) {
-				return screen.transform.GetChild (i);
-			}
-		}
-		return null;
-	}
-
 	// The body of the first creature of that name on the screen.
 	static Transform Body (GameObject screen, string name) {
-		return Child (screen, name).GetChild (0);
-	}
-
-	void Drag (Vector3 from, Vector3 to) {
-		host.Press (from.x, from.y);
-		host.Move (to.x, to.y);
-		host.Release ();
+		return Child (screen.transform, name).GetChild (0);
 	}
 
 	[Fact]
@@ -190,7 +148,7 @@ public class PartsTests : GameTest {
 			PlayerPrefs.SetInt ("achive16", 1);
 		});
 		host.Click ("BgAlien2ScreenClick");
-		Drag (Body (gm.bgAlien2Screen, "1.12").position, Child (gm.bgAlien2Screen, "AlienshipshipAC").position);
+		Drag (Body (gm.bgAlien2Screen, "1.12").position, Child (gm.bgAlien2Screen.transform, "AlienshipshipAC").position);
 		Assert.True (gm.alienPopupyesNo.activeSelf);
 		host.Tap ("AlienshipshipAC", "yesClick");
 		Assert.Equal ("1264", Pref ("gameDaimond"));
