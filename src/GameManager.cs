@@ -797,6 +797,7 @@ public partial class GameManager : MonoBehaviour {
 	
 	public void speciesPediaClose(){
 		speciesPedia.SetActive (false);
+		speciesUpgradeOutfitShop.SetActive (false);
 	}
 	
 	#region settings

@@ -342,6 +342,7 @@ public class EconomyTests : GameTest {
 		gm.speciesPedia.SetActive (true);
 		host.Click ("speciesPediaClose");
 		Assert.False (gm.speciesPedia.activeSelf);
+		Assert.False (gm.speciesUpgradeOutfitShop.activeSelf);
 	}
 
 	[Fact]
