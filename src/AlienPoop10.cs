@@ -22,9 +22,10 @@ public class AlienPoop10 : MonoBehaviour
     {
         // Find GameManager instance
         gm = FindObjectOfType(typeof(GameManager)) as GameManager;
-        // Ticks once a second, starting one second from now. Update starts another repeat whenever
-        // temp is false, so one object can end up with more than one repeat running.
+        // Ticks once a second, starting one second from now. temp is set with it, so Update starts
+        // another repeat only after pooptime has cancelled this one.
         InvokeRepeating("pooptime", 1, 1f);
+        temp = true;
     }
 
     void pooptime()

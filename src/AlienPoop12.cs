@@ -12,6 +12,7 @@ public class AlienPoop12 : MonoBehaviour
 	{
 		this.gm = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
 		base.InvokeRepeating("pooptime", 1f, 1f);
+		this.temp = true;
 	}
 
 	private void pooptime()

@@ -11,6 +11,7 @@ public class AlienPoop2 : MonoBehaviour
 	{
 		this.gm = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
 		base.InvokeRepeating("pooptime", 1f, 1f);
+		this.temp = true;
 	}
 
 	private void pooptime()

@@ -19,6 +19,7 @@ public class AlienPoop7 : MonoBehaviour
 		gm = FindObjectOfType(typeof(GameManager)) as GameManager;
 		// Ticks once per second after a one-second delay; each tick advances timer by one.
 		InvokeRepeating ("pooptime", 1, 1);
+		temp=true;
 	}
 
 	void pooptime ()

@@ -19,9 +19,10 @@ public class SharkPoop10 : MonoBehaviour
     void Start()
     {
         gm = (GameManager)FindObjectOfType(typeof(GameManager));
-        // Also started here. Update starts a second invoke on first sight of bg2Screen, because
-        // temp begins false, so two ticks can run per second until another screen cancels both.
+        // Also started here. temp is set with it, so Update starts no second invoke until another
+        // screen cancels this one.
         InvokeRepeating("pooptime", 1f, 1f);
+        temp = true;
     }
     /// <summary>
     /// Tick 2 pays toyMult, tick 4 pays ten times toyMult. Example: with no items that is 1000 then

@@ -19,8 +19,9 @@ public class SharkPoop11 : MonoBehaviour
     void Start()
     {
         gm = (GameManager)FindObjectOfType(typeof(GameManager));
-        // As with Start elsewhere, this and Update's first call can both run at once.
+        // Setting temp keeps Update's first call from starting a second one.
         InvokeRepeating("pooptime", 1f, 1f);
+        temp = true;
     }
     void pooptime()
     {

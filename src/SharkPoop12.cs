@@ -20,9 +20,9 @@ public class SharkPoop12 : MonoBehaviour
     void Start()
     {
         gm = (GameManager)FindObjectOfType(typeof(GameManager));
-        // Update adds a second invoke on first sight of bg2Screen, so two ticks can run per second
-        // until a cancel.
+        // temp is set with it, so Update adds no second invoke on first sight of bg2Screen.
         InvokeRepeating("pooptime", 1f, 1f);
+        temp = true;
     }
     void pooptime()
     {

@@ -19,9 +19,9 @@ public class SharkPoop13 : MonoBehaviour
     void Start()
     {
         gm = (GameManager)FindObjectOfType(typeof(GameManager));
-        // Update adds a second invoke when bg3Screen is first active, so ticks can double until a
-        // cancel.
+        // temp is set with it, so Update adds no second invoke when bg3Screen is first active.
         InvokeRepeating("pooptime", 1f, 1f);
+        temp = true;
     }
     void pooptime()
     {

@@ -20,6 +20,7 @@ public class SharkPoop14 : MonoBehaviour {
 			// The first tick comes one second after start, then one per second, so each timer step
 			// is roughly one second.
 			InvokeRepeating ("pooptime", 1, 1);
+			temp = true;
 	}
 	void pooptime()
 	{

@@ -20,6 +20,7 @@ public class SharkPoop15 : MonoBehaviour {
 			// The first tick comes after one second, then every second, so timer counts roughly in
 			// seconds.
 			InvokeRepeating ("pooptime", 1, 1);
+			temp = true;
 	}
 	void pooptime()
 	{

@@ -20,6 +20,7 @@ public class SharkPoop16 : MonoBehaviour {
 			// Ticks begin one second in and repeat each second, so timer advances about once per
 			// second.
 			InvokeRepeating ("pooptime", 1, 1);
+			temp = true;
 	}
 	void pooptime()
 	{

@@ -20,6 +20,7 @@ public class SharkPoop17 : MonoBehaviour {
 			// Ticks start after one second and recur every second, so timer steps are about one
 			// second long.
 			InvokeRepeating ("pooptime", 1, 1);
+			temp = true;
 	}
 	void pooptime()
 	{

@@ -20,6 +20,7 @@ public class SharkPoop18 : MonoBehaviour {
 			// The first tick is one second in, then one per second, so timer roughly counts
 			// seconds.
 			InvokeRepeating ("pooptime", 1, 1);
+			temp = true;
 	}
 	void pooptime()
 	{

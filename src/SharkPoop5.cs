@@ -25,6 +25,7 @@ public class SharkPoop5 : MonoBehaviour
         gm = (GameManager)FindObjectOfType(typeof(GameManager));
         //The timer is controlled by a simple invokerepeating function that calls "pooptime" every 1 unit.
         InvokeRepeating("pooptime", 1.0f, 1.0f);
+        temp = true;
     }
 
     //This function controls the interval in which each poop is made

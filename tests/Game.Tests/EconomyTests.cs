@@ -415,6 +415,15 @@ public class EconomyTests : GameTest {
 	}
 
 	[Fact]
+	public void ACreatureOnTheScreenShownAtLaunchDropsOncePerTick () {
+		LaunchSaved (() => PlayerPrefs.SetInt ("shark2", 1));
+		PlayerPrefs.SetString ("gamePerSecondValue", "0");
+		double coins = Num ("gameCoins");
+		host.Wait (10);
+		Assert.Equal (coins + 4, Num ("gameCoins"));
+	}
+
+	[Fact]
 	public void DropsPayTwiceWithDoublepoopAndFourTimesWithSpecialfoodToo () {
 		Transform creature = FirstCreature ();
 		double coins = Num ("gameCoins");
@@ -506,6 +515,8 @@ public class EconomyTests : GameTest {
 		host.Tap ("1.1", "sharkAlienClick");
 		Assert.Equal (rubies + 1, Num ("gameRubies"));
 		Assert.True (Child (alien, "poop0").gameObject.activeSelf);
+		host.Wait (9);
+		Assert.Equal (rubies + 1, Num ("gameRubies"));
 
 		// The drops at the 10th and 20th tick, the second with the other label.
 		GameObject label = Child (alien, "coins1").gameObject;
