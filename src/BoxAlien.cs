@@ -391,9 +391,9 @@ public class BoxAlien : MonoBehaviour {
 			gm.audio.PlayOneShot(gm.IngameAudios[4]);
 		}
 
-		// Runs after any hatch, not just a creature 0 one, and only the first time because the
-		// flag is then saved as 1.
-		if (PlayerPrefs.GetInt ("alien1Popup") == 0) {
+		// Runs once a creature 0 has hatched (its count is above zero), and only the first time
+		// because the flag is then saved as 1.
+		if (PlayerPrefs.GetInt ("alien1Popup") == 0 && PlayerPrefs.GetInt ("alien1") > 0) {
 			gm.NewNarwhalPopup.SetActive (true);
 			gm.newNarwhalnameLabel.text = "Smiley Alien";
 			gm.blastEffect ();

@@ -380,8 +380,10 @@ public partial class GameManager : MonoBehaviour {
                 adBufferTimer =0;
                 }else{
                     // A new interstitial object and new delegates are created on every fallback
-                    // attempt. The ad is shown from the load callback, so it appears
+                    // attempt, and the one before is disposed, so a request still loading is never
+                    // shown. The ad is shown from the load callback, so it appears
                     // asynchronously, after this method has returned.
+                    if (interstitialAd != null) { interstitialAd.Dispose(); }
                     interstitialAd = new InterstitialAd("YOUR_PLACEMENT_ID");
                     interstitialAd.Register(gameObject);
 

@@ -738,8 +738,9 @@ public partial class GameManager : MonoBehaviour {
 			}
 			else
 			{
-				// A new InterstitialAd replaces the field on every fallback, so callbacks from an
-				// older request still refer to this.interstitialAd and show the newest instance.
+				// A new InterstitialAd replaces the field on every fallback, and the older one is
+				// disposed first, so only the newest request loads and shows.
+				if (interstitialAd != null) { interstitialAd.Dispose(); }
 				interstitialAd = new InterstitialAd("YOUR_PLACEMENT_ID");
 				interstitialAd.Register(this.gameObject);
 				// Set delegates to get notified on changes or when the user interacts with the ad.
@@ -817,6 +818,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 			else
 			{
+				if (interstitialAd != null) { interstitialAd.Dispose(); }
 				interstitialAd = new InterstitialAd("YOUR_PLACEMENT_ID");
 				interstitialAd.Register(this.gameObject);
 				// Set delegates to get notified on changes or when the user interacts with the ad.
@@ -858,8 +860,8 @@ public partial class GameManager : MonoBehaviour {
 		alienScripts ();
 	}
 	/// <summary>
-	/// The ad check sits outside the activeSelf guard. Every call makes an ad attempt for
-	/// non-paying players, even when titans is already showing and no transition happens.
+	/// As in marsClick, only a click that moves to titans makes an ad attempt for non-paying
+	/// players.
 	/// </summary>
 	public void titansClick()
 	{
@@ -906,7 +908,6 @@ public partial class GameManager : MonoBehaviour {
 
 			warp.gameObject.SetActive (true);
 			warp.GetComponent<UI2DSpriteAnimation> ().Play ();
-		}
 		if (PlayerPrefs.GetInt("purchasednoadsSE") == 0)
 		{
 			bool noads = Prime31.AdMob.isInterstitialReady();
@@ -916,6 +917,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		else
 		{
+			if (interstitialAd != null) { interstitialAd.Dispose(); }
 			interstitialAd = new InterstitialAd("YOUR_PLACEMENT_ID");
 			interstitialAd.Register(this.gameObject);
 			// Set delegates to get notified on changes or when the user interacts with the ad.
@@ -939,6 +941,7 @@ public partial class GameManager : MonoBehaviour {
 			});
 
 			interstitialAd.LoadAd();
+		}
 		}
 		}
 	}

@@ -1,16 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// Floating reward label that rises and is hidden after one second rather than destroyed, so the
-/// object can be shown again.
+/// Floating reward label that rises and is hidden one second after each showing rather than
+/// destroyed, so the object can be shown again, from where it started.
 /// </summary>
 public class coinDestroy : MonoBehaviour {
 
 	private int timer;
 	public GameObject[] labels;
+	private Vector3 startPosition;
 
-	void Start(){
-		InvokeRepeating ("timerFun", 1.0f, 1.0f);
+	void Awake(){
+		startPosition = this.transform.localPosition;
+	}
+	void OnEnable(){
+		this.transform.localPosition = startPosition;
+		Invoke ("timerFun", 1.0f);
 	}
 	private void timerFun(){
 		timer+=1;

@@ -30,6 +30,8 @@ namespace AudienceNetwork
             shown++;
             if (InterstitialAdWillLogImpression != null) InterstitialAdWillLogImpression();
         }
+
+        public void Dispose() { }
     }
 
     public class AdView

@@ -104,7 +104,7 @@ namespace UnityEngine
 
         // ---- reflection cache ----
 
-        sealed class Hooks { public MethodInfo awake, start, update, stay, exit, destroy; }
+        sealed class Hooks { public MethodInfo awake, enable, start, update, stay, exit, destroy; }
 
         static readonly Dictionary<Type, Hooks> hooks = new Dictionary<Type, Hooks>();
         static readonly Dictionary<(Type, string), MethodInfo> named = new Dictionary<(Type, string), MethodInfo>();
@@ -117,6 +117,7 @@ namespace UnityEngine
                 h = new Hooks
                 {
                     awake = FindMethod(t, "Awake", Type.EmptyTypes),
+                    enable = FindMethod(t, "OnEnable", Type.EmptyTypes),
                     start = FindMethod(t, "Start", Type.EmptyTypes),
                     update = FindMethod(t, "Update", Type.EmptyTypes),
                     stay = FindMethod(t, "OnTriggerStay", colliderArg),
@@ -194,6 +195,14 @@ namespace UnityEngine
             c.awoken = true;
             MethodInfo m = HooksOf(c.GetType()).awake;
             if (m != null) Call(c, m, null);
+            Enable(c);
+        }
+
+        /// <summary>OnEnable: right after Awake, and again each time the object becomes active.</summary>
+        static void Enable(Component c)
+        {
+            MethodInfo m = HooksOf(c.GetType()).enable;
+            if (m != null && !c.destroyed && c.go.live && (c is not Behaviour b || b.enabled)) Call(c, m, null);
         }
 
         internal static void Retag(GameObject go, string oldTag, string newTag)
@@ -220,6 +229,7 @@ namespace UnityEngine
             if (go.destroyed || !go.active || go.inert) return;
             foreach (Component c in go.components.ToArray())
                 if (!c.awoken && go.live) Awake(c);
+                else if (c.awoken) Enable(c);
             foreach (Transform child in go.transform.children.ToArray())
                 AwakeTree(child.go);
         }
